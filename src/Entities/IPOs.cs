@@ -1,4 +1,3 @@
-using Boss.Service.Model.DTO;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using Boss.Service.Model.Entities.Base;
 using System;
 using System.Data.Entity.Core.Objects.DataClasses;
 

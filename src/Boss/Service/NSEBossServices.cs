@@ -71,7 +71,7 @@ namespace Boss.Service
         }
     }
 
-    public class NSEBossServices
+    public partial class NSEBossServices : IBossService
     {
         public NSEBossServices()
         {

@@ -1,0 +1,34 @@
+using System;
+using System.Configuration;
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using System.Threading;
+
+namespace Boss.Service
+{
+    /// <summary>
+    /// Does the web host's part: hosts NSEBossServices at ServiceUrl with one WebHttpBinding
+    /// endpoint for IBossService.
+    /// </summary>
+    public static class Program
+    {
+        public static ServiceHost CreateHost(string address)
+        {
+            var host = new ServiceHost(typeof(NSEBossServices), new Uri(address));
+            ServiceEndpoint endpoint = host.AddServiceEndpoint(typeof(IBossService), new WebHttpBinding(), "");
+            endpoint.Behaviors.Add(new WrappedJsonBehavior());
+            host.Open();
+            return host;
+        }
+
+        public static void Main()
+        {
+            string address = ConfigurationManager.AppSettings["ServiceUrl"];
+            using (CreateHost(address))
+            {
+                Console.WriteLine("Back end listening at " + address);
+                Thread.Sleep(Timeout.Infinite);
+            }
+        }
+    }
+}

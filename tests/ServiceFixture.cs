@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.ServiceModel;
+using Boss.Service;
+using Mono.Data.Sqlite;
+using Stubs.OutsideSystems;
+using Xunit;
+
+namespace Boss.Service.Tests
+{
+    /// <summary>
+    /// Builds temporary SQLite databases from db/*.sql (and ORION's from stubs/ORION.sql), starts
+    /// the outside-systems stand-in and the service host, each on a free loopback port.
+    /// </summary>
+    public class ServiceFixture : IDisposable
+    {
+        public readonly string Root;
+        public readonly string Folder;
+        public readonly string ServiceUrl;
+        private readonly ServiceHost host;
+
+        public ServiceFixture()
+        {
+            Root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(Root, "db")))
+            {
+                Root = Path.GetDirectoryName(Root.TrimEnd('/'));
+            }
+            Folder = Path.Combine(Path.GetTempPath(), "boss-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            AppDomain.CurrentDomain.SetData("DataDirectory", Folder + "/");
+            foreach (string name in new[] { "HRM", "Solvavia", "SolvaviaDaily" })
+            {
+                Execute(name, File.ReadAllText(Path.Combine(Root, "db", name + ".sql")));
+            }
+            string orion = Path.Combine(Root, "stubs", "ORION.sql");
+            if (File.Exists(orion))
+            {
+                Execute("ORION", File.ReadAllText(orion));
+            }
+
+            NameValueCollection settings = ConfigurationManager.AppSettings;
+            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false);
+            string standIn = "127.0.0.1:" + FreePort();
+            ServiceUrl = "http://127.0.0.1:" + FreePort() + "/";
+            foreach (string key in settings.AllKeys.Where(k => settings[k].StartsWith("http://127.0.0.1:8090")))
+            {
+                settings[key] = settings[key].Replace("127.0.0.1:8090", standIn);
+            }
+            settings["ServiceUrl"] = settings["IPOServiceUrl"] = ServiceUrl;
+            settings["DocumentsPath"] = Folder + "/documents/";
+            settings["AvatarPath"] = Folder + "/avatars/";
+
+            StandIn.Start("http://" + standIn + "/", Path.Combine(Root, "stubs", "OutsideSystems", "data.json"));
+            host = Program.CreateHost(ServiceUrl);
+        }
+
+        /// <summary>Runs SQL on one of the temporary databases (HRM, Solvavia, SolvaviaDaily, ORION).</summary>
+        public void Execute(string database, string sql, params object[] values)
+        {
+            using (var connection = new SqliteConnection("data source=" + Path.Combine(Folder, database + ".db")))
+            using (var command = new SqliteCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>The first column of the first row of a query on one of the databases.</summary>
+        public object Scalar(string database, string sql, params object[] values)
+        {
+            using (var connection = new SqliteConnection("data source=" + Path.Combine(Folder, database + ".db")))
+            using (var command = new SqliteCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>Posts a JSON body to the running host and answers the reply text.</summary>
+        public string Post(string operation, string json)
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                return client.UploadString(ServiceUrl + operation, json);
+            }
+        }
+
+        private static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+            StandIn.Stop();
+        }
+    }
+
+    [CollectionDefinition("service")]
+    public class ServiceCollection : ICollectionFixture<ServiceFixture>
+    {
+    }
+}
