@@ -64,7 +64,7 @@ namespace Boss.Service.Tests
         /// <summary>Runs SQL on one of the temporary databases (HRM, Solvavia, SolvaviaDaily, ORION).</summary>
         public void Execute(string database, string sql, params object[] values)
         {
-            using (var connection = new SqliteConnection("data source=" + Path.Combine(Folder, database + ".db")))
+            using (var connection = new SqliteConnection("data source=" + Path.Combine(Folder, database + ".db") + ";enlist=false"))
             using (var command = new SqliteCommand(sql, connection))
             {
                 for (int i = 0; i < values.Length; i++)
@@ -79,7 +79,7 @@ namespace Boss.Service.Tests
         /// <summary>The first column of the first row of a query on one of the databases.</summary>
         public object Scalar(string database, string sql, params object[] values)
         {
-            using (var connection = new SqliteConnection("data source=" + Path.Combine(Folder, database + ".db")))
+            using (var connection = new SqliteConnection("data source=" + Path.Combine(Folder, database + ".db") + ";enlist=false"))
             using (var command = new SqliteCommand(sql, connection))
             {
                 for (int i = 0; i < values.Length; i++)
