@@ -56,6 +56,13 @@ namespace Boss.Service.Tests
             settings["ServiceUrl"] = settings["IPOServiceUrl"] = ServiceUrl;
             settings["DocumentsPath"] = Folder + "/documents/";
             settings["AvatarPath"] = Folder + "/avatars/";
+            // Mono builds a new AppSettings collection on every read: put the values in its cached configuration.
+            object system = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+            var cached = system?.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(system) as Configuration;
+            foreach (string key in cached == null ? new string[0] : settings.AllKeys)
+            {
+                cached.AppSettings.Settings[key].Value = settings[key];
+            }
 
             StandIn.Start("http://" + standIn + "/", Path.Combine(Root, "stubs", "OutsideSystems", "data.json"));
             host = Program.CreateHost(ServiceUrl);
