@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -45,17 +44,19 @@ namespace Boss.Service.Tests
                 Execute("ORION", File.ReadAllText(orion));
             }
 
-            NameValueCollection settings = ConfigurationManager.AppSettings;
-            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false);
+            // Mono builds AppSettings afresh from its cached Configuration on every read: change that.
+            object system = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            KeyValueConfigurationCollection settings = ((System.Configuration.Configuration)system.GetType()
+                .GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system)).AppSettings.Settings;
             string standIn = "127.0.0.1:" + FreePort();
             ServiceUrl = "http://127.0.0.1:" + FreePort() + "/";
-            foreach (string key in settings.AllKeys.Where(k => settings[k].StartsWith("http://127.0.0.1:8090")))
+            foreach (string key in settings.AllKeys.Where(k => settings[k].Value.StartsWith("http://127.0.0.1:8090")))
             {
-                settings[key] = settings[key].Replace("127.0.0.1:8090", standIn);
+                settings[key].Value = settings[key].Value.Replace("127.0.0.1:8090", standIn);
             }
-            settings["ServiceUrl"] = settings["IPOServiceUrl"] = ServiceUrl;
-            settings["DocumentsPath"] = Folder + "/documents/";
-            settings["AvatarPath"] = Folder + "/avatars/";
+            settings["ServiceUrl"].Value = settings["IPOServiceUrl"].Value = ServiceUrl;
+            settings["DocumentsPath"].Value = Folder + "/documents/";
+            settings["AvatarPath"].Value = Folder + "/avatars/";
 
             StandIn.Start("http://" + standIn + "/", Path.Combine(Root, "stubs", "OutsideSystems", "data.json"));
             host = Program.CreateHost(ServiceUrl);
@@ -64,7 +65,7 @@ namespace Boss.Service.Tests
         /// <summary>Runs SQL on one of the temporary databases (HRM, Solvavia, SolvaviaDaily, ORION).</summary>
         public void Execute(string database, string sql, params object[] values)
         {
-            using (var connection = new SqliteConnection("data source=" + Path.Combine(Folder, database + ".db")))
+            using (var connection = new SqliteConnection("data source=" + Path.Combine(Folder, database + ".db") + ";enlist=false"))
             using (var command = new SqliteCommand(sql, connection))
             {
                 for (int i = 0; i < values.Length; i++)
@@ -79,7 +80,7 @@ namespace Boss.Service.Tests
         /// <summary>The first column of the first row of a query on one of the databases.</summary>
         public object Scalar(string database, string sql, params object[] values)
         {
-            using (var connection = new SqliteConnection("data source=" + Path.Combine(Folder, database + ".db")))
+            using (var connection = new SqliteConnection("data source=" + Path.Combine(Folder, database + ".db") + ";enlist=false"))
             using (var command = new SqliteCommand(sql, connection))
             {
                 for (int i = 0; i < values.Length; i++)

@@ -74,5 +74,34 @@ namespace Stubs.OutsideSystems
             DateTime now = DateTime.Now;
             return new { accessToken = Open("OFS"), issuedAt = now.ToString("s"), expiresAt = now.AddHours(8).ToString("s"), messages = new string[0] };
         }
+
+        /// <summary>Answers why the change is refused, or null after storing the new password.</summary>
+        private static string ChangeCredentialPassword(JObject credential, string oldPassword, string newPassword)
+        {
+            if (credential == null || (string)credential["password"] != oldPassword || newPassword == null || newPassword.Length < 8
+                || newPassword == oldPassword || !newPassword.Any(char.IsDigit))
+            {
+                return "Wrong password, or new one not new with 8 characters and a digit";
+            }
+            credential["password"] = newPassword;
+            return null;
+        }
+
+        [Route("POST", "bse/changepassword")]
+        private static object BseChangePassword(Call call)
+        {
+            JToken b = call.Body;
+            string refusal = ChangeCredentialPassword(Credential("BSE", (string)b["membercode"], (string)b["loginid"]), (string)b["oldpassword"], (string)b["newpassword"]);
+            return new { errorcode = refusal == null ? "0" : "1", message = refusal ?? "Password changed" };
+        }
+
+        [Route("POST", "nse/changepassword")]
+        private static object NseChangePassword(Call call)
+        {
+            JToken b = call.Body;
+            string refusal = ChangeCredentialPassword(Credential("NSE", (string)b["member"], (string)b["loginId"]), (string)b["password"], (string)b["newPassword"]);
+            call.Status = refusal == null ? 200 : 400;
+            return new { member = (string)b["member"], loginId = (string)b["loginId"], status = refusal == null ? "success" : "failed", reason = refusal };
+        }
     }
 }
