@@ -24,7 +24,11 @@ namespace Boss.Service
         public static void Main()
         {
             string address = ConfigurationManager.AppSettings["ServiceUrl"];
+            string ipoAddress = ConfigurationManager.AppSettings["IPOServiceUrl"];
+            // Mono's HTTP host answers one request at a time per address, so IPOServiceUrl, whose
+            // operations SaveIPOsCurrent reads while it runs, is served at an address of its own.
             using (CreateHost(address))
+            using (ipoAddress != address ? CreateHost(ipoAddress) : null)
             {
                 Console.WriteLine("Back end listening at " + address);
                 Thread.Sleep(Timeout.Infinite);
