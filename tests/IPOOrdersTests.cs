@@ -28,10 +28,10 @@ namespace Boss.Service.Tests
             return DateTime.Today.AddDays(offset).ToString("yyyy-MM-dd") + " 10:00:00";
         }
 
-        private int Order(string client, string symbol, string rates, bool queues = true, int id = 0)
+        private int Order(string client, string symbol, string rates, bool queues = true, int id = 0, string fincode = null)
         {
             string listing = symbol == "BETA" ? "NSE" : "BSE";
-            Assert.True(service.SaveIPOOrder("Q", "QPAN", listing, symbol, null, symbol + " Ltd", client, "QDP", "IND", "BB", client.ToLower() + "@okbank",
+            Assert.True(service.SaveIPOOrder("Q", "QPAN", listing, symbol, fincode, symbol + " Ltd", client, "QDP", "IND", "BB", client.ToLower() + "@okbank",
                 rates.Split(',').Select(r => new IPOBid { quantity = listing == "NSE" ? "70" : "50", rate = r }).ToList(), id > 0, id.ToString(), id > 0 ? Column(id, "ORDERNO") : null, false, false));
             if (queues)
             {
@@ -118,13 +118,16 @@ namespace Boss.Service.Tests
         }
 
         [Fact]
-        public void FetchNSEOrderStatus_RecordsApplicationStatus()
+        public void FetchNSEOrderStatus_RecordsApplicationStatusAndLogsFailedReply()
         {
-            int id = Order("Q009", "BETA", "210");
+            int id = Order("Q009", "BETA", "210"), unknown = Order("Q017", "BETA", "210");
+            fixture.Execute("HRM", "UPDATE tbl_IPO_Order_Status SET APPLICATIONNO = 'Q17' WHERE IPOORDER_ID = @p0", unknown);
             service.FetchNSEOrderStatus();
 
             Assert.Equal("PENDING", Column(id, "OrderStatus"));
             Assert.Contains(Column(id, "APPLICATIONNO"), Column(id, "StatusResponse"));
+            Assert.Equal("", Column(unknown, "OrderStatus") + Column(unknown, "StatusResponse") + Column(unknown, "RejectedReason"));
+            Assert.NotEqual(0L, fixture.Scalar("HRM", "SELECT COUNT(*) FROM tbl_IPO_Login_Error_Log WHERE FunctionName = 'FetchNSEOrderStatus' AND Message = 'Application not found'"));
         }
 
         [Fact]
@@ -195,7 +198,7 @@ namespace Boss.Service.Tests
         {
             fixture.Execute("HRM", "INSERT INTO tbl_IPO_Order_Status (CLIENTCODE, FINCODE, STATUS) VALUES ('Q015', 'QF1', 'SUCCESS');"
                 + "INSERT INTO tbl_IPO_Bids (IPOORDER_ID, RATE) VALUES (last_insert_rowid(), '75')");
-            Order("Q015", "ALPHA", "105");
+            Order("Q015", "ALPHA", "105", fincode: "QF2");
 
             Assert.Equal(75m, Assert.Single(service.GetPastIPO("Q015")).BidPrice);
             Assert.Equal("QF1", Assert.Single(service.GetBrainPastIPO("Q015")).FINCODE);

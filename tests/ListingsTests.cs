@@ -138,7 +138,7 @@ namespace Boss.Service.Tests
             service.SaveIPOs();
             service.SaveIPOs();
 
-            Assert.Equal(1, Count("TBL_IPO WHERE FINCODE = '900480' AND TYPE = 'PAST' AND LISTDATE LIKE @p0", Day(-3) + "%"));
+            Assert.Equal(1, Count("TBL_IPO WHERE FINCODE = '900480' AND TYPE = 'PAST' AND SCRIPID = 'OLDCO' AND LISTDATE LIKE @p0", Day(-3) + "%"));
             Assert.Equal(1, Count("TBL_IPO_DETAILS WHERE FINCODE = '900480' AND isin = 'INE0OLD01013' AND listingPrice = 82.5"));
         }
 

@@ -12,10 +12,12 @@ namespace Boss.Service.Tests
     [Collection("service")]
     public class NCBDebtTests
     {
+        private readonly ServiceFixture fixture;
         private readonly NSEBossServices service = new NSEBossServices();
 
         public NCBDebtTests(ServiceFixture fixture)
         {
+            this.fixture = fixture;
             foreach (object[] c in new[] { new[] { "BSE", "1001", "bseuser", "Bse@1234" }, new[] { "NSE", "2001", "nseuser", "Nse@1234" } })
             {
                 fixture.Execute("HRM", "INSERT INTO tbl_IPO_Login_Credential (LoginType, MemberCode, LoginId, Password) SELECT @p0, @p1, @p2, @p3 WHERE NOT EXISTS (SELECT 1 FROM tbl_IPO_Login_Credential WHERE LoginType = @p0)", c);
@@ -212,13 +214,20 @@ namespace Boss.Service.Tests
             Assert.Equal("secondary", Assert.Single(brain.BrainDEBTs).BidStatusColorType);
         }
 
-        /// <summary>Passes once the current-IPO, tender and past-IPO operations are in.</summary>
         [Fact]
-        public void GetAllIPOData_IncludesTheNCBView()
+        public void GetAllIPOData_GivesTheClientsCurrentPastAndNCBViews()
         {
             Assert.True(SaveNcb("N205"));
+            fixture.Execute("HRM", "INSERT INTO tbl_BSE_IPO (symbol, ListingRecievedFrom, category, opendatetime, closedatetime) VALUES ('NIPO', 'BSE', 'IND', @p0, @p1);"
+                + "INSERT INTO TBL_IPO (FINCODE, CLOSEDATE) VALUES ('NF1', @p0);"
+                + "INSERT INTO tbl_IPO_Order_Status (CLIENTCODE, SCRIPID, CATEGORY, OrderListing, FINCODE, STATUS) VALUES ('N205', 'NIPO', 'IND', 'BSE', NULL, 'SUCCESS'), ('N205', NULL, NULL, NULL, 'NF1', 'SUCCESS')",
+                DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss"));
 
-            Assert.Equal("PENDING", Assert.Single(service.GetAllIPOData("N205").NCBResponse.NCBs).STATUS);
+            GetAllIPOResponse all = service.GetAllIPOData("N205");
+
+            Assert.Equal("PENDING", Assert.Single(all.NCBResponse.NCBs).STATUS);
+            Assert.True(all.CurrentIPOsResponse.ipos.Single(i => i.symbol == "NIPO").applied);
+            Assert.Equal("NF1", Assert.Single(all.PastIPO).FINCODE);
         }
     }
 }

@@ -75,7 +75,9 @@ namespace Stubs.OutsideSystems
             {
                 return new { MESSAGE = "Invalid token" };
             }
-            return new { OPENDATE = ListingDay(0), OPENTIME = OpenTime, CLOSEDATE = ListingDay(0), CLOSETIME = CloseTime, MESSAGE = "Market open" };
+            TimeSpan now = DateTime.Now.TimeOfDay;
+            bool open = now >= TimeSpan.Parse(OpenTime) && now < TimeSpan.Parse(CloseTime);
+            return new { OPENDATE = ListingDay(0), OPENTIME = OpenTime, CLOSEDATE = ListingDay(0), CLOSETIME = CloseTime, MESSAGE = open ? "Market open" : "Market closed" };
         }
 
         [Route("POST", "bse/issuetiming")]

@@ -390,6 +390,11 @@ namespace Boss.Service
                     {
                         string reply = CallApi("POST", link, new NSEOrderStatusRequest { symbol = order.SCRIPID, applicationNumber = order.APPLICATIONNO }, token);
                         var status = JsonConvert.DeserializeObject<NSEOrderStatusReponse>(reply);
+                        if (status.status != "success")
+                        {
+                            LogExchangeError("NSE", link, status.reason, "FetchNSEOrderStatus");
+                            continue;
+                        }
                         NSEIPOtransactions application = status.transactions?.FirstOrDefault(t => t.applicationNumber == order.APPLICATIONNO);
                         order.StatusResponse = reply;
                         order.OrderStatus = application?.status ?? status.status;
@@ -457,7 +462,7 @@ namespace Boss.Service
         }
 
         /// <summary>
-        /// The tbl_BSE_IPO issues open today with their listing, details, logo, GMP, rating and
+        /// The tbl_BSE_IPO issues open now with their listing, details, logo, GMP, rating and
         /// timings, the client's latest order on each and the totals over all orders on it.
         /// </summary>
         private static List<BSEIPOs> IpoCurrentIssues(HRMEntities db, string client)
@@ -469,7 +474,7 @@ namespace Boss.Service
             {
                 if (!DateTime.TryParse(row.opendatetime, CultureInfo.InvariantCulture, DateTimeStyles.None, out open)
                     || !DateTime.TryParse(row.closedatetime, CultureInfo.InvariantCulture, DateTimeStyles.None, out close)
-                    || open.Date > now.Date || close.Date < now.Date)
+                    || open > now || close < now)
                 {
                     continue;
                 }

@@ -284,6 +284,7 @@ namespace Boss.Service
                         {
                             var row = record.ToObject<TBL_IPO>();
                             row.TYPE = type;
+                            row.SCRIPID = ipo.Symbol;
                             db.TBL_IPO.Add(row);
                         }
                         if (!CheckExistDetails(ipo.FINCODE))
