@@ -18,7 +18,7 @@ namespace Boss.Service.Tests
         private void Trade(string no, string account, string symbol, string date, string buySell, string segment)
         {
             fixture.Execute("ORION", "INSERT INTO TRADES (TRADENO, ACCOUNTID, SYMBOL, TRADEDATE, BUYSELL, SEG_ID) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)",
-                no, account, symbol, date + " 00:00:00", buySell, segment);
+                no, account, symbol, date, buySell, segment);
         }
 
         [Fact]
@@ -58,7 +58,7 @@ namespace Boss.Service.Tests
         public void ORIONLedgerBill_SelectsByEachGivenParameter()
         {
             string sql = "INSERT INTO LEDGER_BILL (SETT_NO, SETT_TYPE, SEG_ID, EX_ID, TRADEDATE, BILLTYPE, SCRIP_NAME, ACCOUNTID) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, 'OL1')";
-            fixture.Execute("ORION", sql, "101", "N", "CM", "NSE", "2026-05-04 00:00:00", "BILL", "A");
+            fixture.Execute("ORION", sql, "101", "N", "CM", "NSE", "2026-05-04", "BILL", "A");
             fixture.Execute("ORION", sql, "101", "N", "CM", "NSE", "2026-05-05 00:00:00", "BILL", "B");
             fixture.Execute("ORION", sql, "102", "T", "FNO", "BSE", "2026-05-04 00:00:00", "JV", "C");
 

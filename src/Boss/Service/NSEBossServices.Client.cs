@@ -536,13 +536,13 @@ namespace Boss.Service
 
         public bool UploadAvatar(byte[] pFileBytes, string pFileName)
         {
-            string name = Path.GetFileName((pFileName ?? "").Replace('\\', '/'));
-            if (pFileBytes == null || pFileBytes.Length == 0 || name.Length == 0)
-            {
-                return false;
-            }
             try
             {
+                string name = Path.GetFileName((pFileName ?? "").Replace('\\', '/'));
+                if (pFileBytes == null || pFileBytes.Length == 0 || name.Length == 0)
+                {
+                    return false;
+                }
                 Directory.CreateDirectory(Setting("AvatarPath"));
                 File.WriteAllBytes(Path.Combine(Setting("AvatarPath"), name), pFileBytes);
                 return true;

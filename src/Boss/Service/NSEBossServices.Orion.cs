@@ -18,7 +18,7 @@ namespace Boss.Service
             {
                 return new List<ORIONTrades>();
             }
-            var values = new List<object> { AccountID, from, to.AddDays(1) };
+            var values = new List<object> { AccountID, from.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), to.AddDays(1).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) };
             string sql = "SELECT * FROM TRADES WHERE ACCOUNTID = @p0 AND TRADEDATE >= @p1 AND TRADEDATE < @p2";
             if (!string.IsNullOrEmpty(Symbol))
             {
@@ -53,8 +53,8 @@ namespace Boss.Service
                     return new List<ORIONLedgerBill>();
                 }
                 filters.Add("TRADEDATE >= @p" + values.Count + " AND TRADEDATE < @p" + (values.Count + 1));
-                values.Add(date);
-                values.Add(date.AddDays(1));
+                values.Add(date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+                values.Add(date.AddDays(1).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             }
             string where = filters.Count == 0 ? "" : " WHERE " + string.Join(" AND ", filters);
             return OrionRows<ORIONLedgerBill>("SELECT * FROM LEDGER_BILL" + where, values.ToArray());
