@@ -23,7 +23,7 @@ namespace Boss.Service.Tests
 
         private bool Save(string client, string quantity, string price, string action, long id = 0)
         {
-            return service.SaveOFSOrder("Om Rao", "ABCDE1234F", client, "OMEGA", quantity, "N", "OF", "0", price, action, 0, "IN300001", id > 0, id.ToString(), null);
+            return service.SaveOFSOrder("Om Rao", "ABCDE1234F", client, "OMEGA", quantity, "500", "OF", "0", price, action, 0, "IN300001", id > 0, id.ToString(), null);
         }
 
         private long Place(string client, string quantity, string price)
@@ -127,12 +127,14 @@ namespace Boss.Service.Tests
         [Fact]
         public void WrongLogin_LeavesOrderPendingAndLogsError()
         {
+            const string logged = "SELECT COUNT(*) FROM tbl_IPO_Login_Error_Log WHERE Type = 'OFS' AND FunctionName = 'OFSProcessOrderQueue'";
+            long before = (long)fixture.Scalar("HRM", logged);
             fixture.Execute("HRM", "UPDATE tbl_IPO_Login_Credential SET Password = 'wrong' WHERE LoginType = 'OFS'");
             try
             {
                 long id = Place("O008", "10", "500");
                 Assert.Equal("PENDING", Field(id, "Status"));
-                Assert.NotEqual(0L, fixture.Scalar("HRM", "SELECT COUNT(*) FROM tbl_IPO_Login_Error_Log WHERE Type = 'OFS' AND FunctionName = 'OFSProcessOrderQueue'"));
+                Assert.True((long)fixture.Scalar("HRM", logged) > before);
             }
             finally
             {

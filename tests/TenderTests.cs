@@ -127,6 +127,7 @@ namespace Boss.Service.Tests
 
             Assert.Equal("FAILED", Order("STATUS", "T006"));
             Assert.Contains("Price", (string)Order("REASON", "T006"));
+            Assert.NotEqual(0L, fixture.Scalar("HRM", "SELECT COUNT(*) FROM tbl_IPO_Login_Error_Log WHERE FunctionName = 'TenderProcessOrderQueue' AND Message LIKE '%Price is outside%'"));
             var brain = service.GetBrainTenderMaster("T006").Single();
             Assert.Equal(new[] { "Rejected", "danger" }, new[] { brain.BidStatus, brain.BidStatusColorType });
         }

@@ -161,6 +161,8 @@ namespace Boss.Service
                             o.APPLICATIONNO = form.applicationNumber;
                             o.ORDERNO = o.SERVER_ORDER_NO = form.orderNumber;
                             o.OrderStatus = form.orderStatus;
+                            o.VerificationStatus = form.verificationStatus;
+                            o.ClearingStatus = form.clearingStatus;
                         }
                         else
                         {

@@ -128,14 +128,14 @@ namespace Boss.Service
                     {
                         int quantity;
                         decimal price, amount;
-                        if (!int.TryParse(QUANTITY, out quantity) || !decimal.TryParse(PRICE, NumberStyles.Number, CultureInfo.InvariantCulture, out price))
+                        if (!int.TryParse(QUANTITY, out quantity) || !decimal.TryParse(CUT_OFF_LAG == 1 ? CUT_OFF_PRICE : PRICE, NumberStyles.Number, CultureInfo.InvariantCulture, out price))
                         {
                             return false;
                         }
                         order.Quantity = quantity;
                         order.Price = price;
                         order.Value = decimal.TryParse(AMOUNTPAYABLE, NumberStyles.Number, CultureInfo.InvariantCulture, out amount) ? amount : (decimal?)null;
-                        order.isMarketOrder = new[] { "1", "Y", "TRUE" }.Contains((CUT_OFF_PRICE ?? "").ToUpperInvariant()) ? 1 : 0;
+                        order.isMarketOrder = CUT_OFF_LAG == 1 ? 1 : 0;
                         order.CuttOfffLag = CUT_OFF_LAG;
                         order.ApplicantName = APPLICANTNAME;
                         order.PanNo = PANNO;
@@ -196,7 +196,7 @@ namespace Boss.Service
                 using (var db = new HRMEntities())
                 {
                     var orders = db.tbl_OFS_Order_Status
-                        .Where(o => o.SERVER_ORDER_NO != null && o.orderStatus != "CANCELLED" && o.orderStatus != "REJECTED")
+                        .Where(o => o.SERVER_ORDER_NO != null && o.orderStatus != "CANCELLED" && o.orderStatus != "REJECTED" && o.Status != "PENDING")
                         .ToList();
                     string token = orders.Count == 0 ? null : ExchangeLogin("OFS", "OFSProcessOrderById");
                     if (token == null)

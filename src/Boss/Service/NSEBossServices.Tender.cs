@@ -70,6 +70,7 @@ namespace Boss.Service
                         }
                         order.MODIFIEDBY = CLIENTCODE;
                         order.MODIFIEDON = DateTime.Now;
+                        order.APPLICATIONNO = string.IsNullOrEmpty(APPLICATIONORDERNO) ? order.APPLICATIONNO : APPLICATIONORDERNO;
                     }
                     else
                     {
@@ -143,6 +144,7 @@ namespace Boss.Service
                     bidQuantity = o.BID_QUANTITY,
                     clientBenId = account[1],
                     pan = o.PANNO,
+                    depository = account[0].StartsWith("IN") ? "NSDL" : "CDSL",
                     dpId = account[0],
                     referenceNumber = o.TENDERORDER_ID.ToString(),
                     activityType = o.ACTIONCODE
@@ -162,14 +164,14 @@ namespace Boss.Service
                 o.Rejectionreason = form.rejectionReason;
                 o.OrderJson = json;
                 o.StatusResponse = reply;
-                return true;
+                return form.status == "success";
             });
         }
 
         public void FetchTenderOrderStatus()
         {
             TenderQueue("FetchTenderOrderStatus", "tender/status", o => o.STATUS == "SUCCESS" && o.APPLICATIONNO != null,
-                o => new { symbol = o.SYMBOL, applicationNumber = o.APPLICATIONNO }, (o, json, reply) =>
+                o => new NSEOrderStatusRequest { symbol = o.SYMBOL, applicationNumber = o.APPLICATIONNO }, (o, json, reply) =>
             {
                 var status = JsonConvert.DeserializeObject<TenderOrderResponse>(reply);
                 Tendertransactions t = status.transactions?.FirstOrDefault();
