@@ -19,7 +19,9 @@ namespace Boss.Service.Tests
                 + "INSERT INTO tbl_BSE_IPO (symbol, ListingRecievedFrom, floorprice, ceilingprice, closedatetime, category, opendatetime) SELECT *, 'IND', @p0 FROM (VALUES ('ALPHA', 'BSE', 100, 110, @p4), ('BETA', 'NSE', 200, 210, @p4), ('QOLD', 'BSE', 10, 12, @p1))"
                 + " WHERE column1 NOT IN (SELECT symbol FROM tbl_BSE_IPO WHERE category = 'IND' AND symbol IS NOT NULL);"
                 + "INSERT INTO TBL_IPO (FINCODE, SCRIPID, OPENDATE, CLOSEDATE) SELECT * FROM (VALUES ('QF1', 'QPAST', @p0, @p1), ('QF2', 'QFUT', @p2, @p3)) WHERE NOT EXISTS (SELECT 1 FROM TBL_IPO WHERE FINCODE = 'QF1');"
-                + "INSERT INTO TBL_IPO_DETAILS (FINCODE, IssueSize) SELECT 'QF1', 'Q900 Cr' WHERE NOT EXISTS (SELECT 1 FROM TBL_IPO_DETAILS WHERE FINCODE = 'QF1');",
+                + "INSERT INTO TBL_IPO_DETAILS (FINCODE, IssueSize) SELECT 'QF1', 'Q900 Cr' WHERE NOT EXISTS (SELECT 1 FROM TBL_IPO_DETAILS WHERE FINCODE = 'QF1');"
+                + "INSERT INTO TBL_IPO (FINCODE, SCRIPID, COMPNAME) SELECT 'QA1', 'ALPHA', 'Alpha Ltd' WHERE NOT EXISTS (SELECT 1 FROM TBL_IPO WHERE FINCODE = 'QA1');"
+                + "UPDATE tbl_BSE_IPO SET FINCODE = 'QA1' WHERE symbol = 'ALPHA';",
                 Day(-12), Day(-9), Day(9), Day(12), Day(2));
         }
 
@@ -137,6 +139,7 @@ namespace Boss.Service.Tests
             var current = service.GetCurrentIPOs("Q010");
             var alpha = current.ipos.First(i => i.symbol == "ALPHA");
 
+            Assert.Equal("Alpha Ltd", alpha.COMPANYNAME);
             Assert.True(alpha.applied);
             Assert.Equal("SUCCESS", alpha.STATUS);
             Assert.Equal("105", Assert.Single(alpha.bids).RATE);

@@ -648,9 +648,10 @@ namespace Boss.Service
         private static T IpoCopy<T>(params object[] sources)
         {
             var json = new JObject();
+            var nonNull = JsonSerializer.Create(new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
             foreach (object source in sources.Where(s => s != null))
             {
-                json.Merge(JObject.FromObject(source));
+                json.Merge(JObject.FromObject(source, nonNull));
             }
             return json.ToObject<T>();
         }
