@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.Threading;
 
@@ -8,14 +9,17 @@ namespace Boss.Service
 {
     /// <summary>
     /// Does the web host's part: hosts NSEBossServices at ServiceUrl with one WebHttpBinding
-    /// endpoint for IBossService.
+    /// endpoint for IBossService (its encoding reading an empty body as an empty message).
     /// </summary>
     public static class Program
     {
         public static ServiceHost CreateHost(string address)
         {
             var host = new ServiceHost(typeof(NSEBossServices), new Uri(address));
-            ServiceEndpoint endpoint = host.AddServiceEndpoint(typeof(IBossService), new WebHttpBinding(), "");
+            var binding = new CustomBinding(new WebHttpBinding());
+            int encoding = binding.Elements.IndexOf(binding.Elements.Find<MessageEncodingBindingElement>());
+            binding.Elements[encoding] = new EmptyBodyEncodingBindingElement((MessageEncodingBindingElement)binding.Elements[encoding]);
+            ServiceEndpoint endpoint = host.AddServiceEndpoint(typeof(IBossService), binding, "");
             endpoint.Behaviors.Add(new WrappedJsonBehavior());
             host.Open();
             return host;

@@ -66,5 +66,14 @@ namespace Boss.Service.Tests
             Assert.Contains("true", reply);
             Assert.Contains("\"RequestedAmount\":250.5", fixture.Post("GetWithdrawalRequests", "{\"CLIENT\":\"W003\"}"));
         }
+
+        [Fact]
+        public void Host_AnswersEmptyBodyAndBodyLackingItsParameterThenGoesOn()
+        {
+            Assert.Contains("\"ORIONTurnOverResult\":[", fixture.Post("ORIONTurnOver", ""));
+            Assert.Contains("\"CheckExistResult\":false", fixture.Post("CheckExist", "{}"));
+
+            Assert.Contains("\"GetWithdrawalRequestsResult\":[]", fixture.Post("GetWithdrawalRequests", "{\"CLIENT\":\"W004\"}"));
+        }
     }
 }
