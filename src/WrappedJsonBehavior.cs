@@ -153,12 +153,12 @@ namespace Boss.Service
 
             public override bool IsContentTypeSupported(string contentType)
             {
-                return inner.IsContentTypeSupported(contentType);
+                return contentType == null || inner.IsContentTypeSupported(contentType);
             }
 
             public override Message ReadMessage(ArraySegment<byte> buffer, BufferManager bufferManager, string contentType)
             {
-                return buffer.Count == 0 ? Message.CreateMessage(MessageVersion, (string)null) : inner.ReadMessage(buffer, bufferManager, contentType);
+                return buffer.Count == 0 ? Message.CreateMessage(MessageVersion, (string)null) : inner.ReadMessage(buffer, bufferManager, contentType ?? ContentType);
             }
 
             public override Message ReadMessage(Stream stream, int maxSizeOfHeaders, string contentType)
@@ -166,7 +166,7 @@ namespace Boss.Service
                 var body = new MemoryStream();
                 stream.CopyTo(body);
                 body.Position = 0;
-                return body.Length == 0 ? Message.CreateMessage(MessageVersion, (string)null) : inner.ReadMessage(body, maxSizeOfHeaders, contentType);
+                return body.Length == 0 ? Message.CreateMessage(MessageVersion, (string)null) : inner.ReadMessage(body, maxSizeOfHeaders, contentType ?? ContentType);
             }
 
             public override void WriteMessage(Message message, Stream stream)

@@ -70,7 +70,7 @@ namespace Boss.Service.Tests
         [Fact]
         public void Host_AnswersEmptyBodyAndBodyLackingItsParameterThenGoesOn()
         {
-            Assert.Contains("\"ORIONTurnOverResult\":[", fixture.Post("ORIONTurnOver", ""));
+            Assert.Contains("\"ORIONTurnOverResult\":[", fixture.Post("ORIONTurnOver", "", null));
             Assert.Contains("\"CheckExistResult\":false", fixture.Post("CheckExist", "{}"));
 
             Assert.Contains("\"GetWithdrawalRequestsResult\":[]", fixture.Post("GetWithdrawalRequests", "{\"CLIENT\":\"W004\"}"));

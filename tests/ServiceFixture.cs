@@ -93,11 +93,14 @@ namespace Boss.Service.Tests
         }
 
         /// <summary>Posts a JSON body to the running host and answers the reply text.</summary>
-        public string Post(string operation, string json)
+        public string Post(string operation, string json, string contentType = "application/json")
         {
             using (var client = new WebClient())
             {
-                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                if (contentType != null)
+                {
+                    client.Headers[HttpRequestHeader.ContentType] = contentType;
+                }
                 return client.UploadString(ServiceUrl + operation, json);
             }
         }
