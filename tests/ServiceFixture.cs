@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
+using System.Threading;
 using Boss.Service;
 using Mono.Data.Sqlite;
 using Stubs.OutsideSystems;
@@ -118,6 +119,16 @@ namespace Boss.Service.Tests
         {
             host.Close();
             StandIn.Stop();
+
+            // Mono's timer thread sorts every timer it holds, disposed ones too, whenever it wakes; aborted
+            // in such a sort while the runner unloads this domain, it hangs the runner. One due timer lets it
+            // drop the disposed ones now; disposing that timer waits until the pass is over.
+            using (var fired = new ManualResetEvent(false))
+            {
+                var timer = new Timer(_ => fired.Set(), null, 0, Timeout.Infinite);
+                fired.WaitOne(5000);
+                timer.Dispose();
+            }
         }
     }
 
