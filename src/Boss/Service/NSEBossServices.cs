@@ -48,13 +48,13 @@ namespace Boss.Service
         /// </summary>
         public static void WriteLog(string text)
         {
-            if (!System.IO.File.Exists("D:\\Web\\Error.txt"))
+            if (!System.IO.File.Exists("C:\\Web\\Error.txt"))
             {
                 // As above, Close frees the handle from Create so the Open call that follows can
                 // write to the file.
-                System.IO.File.Create("D:\\Web\\Error.txt").Close();
+                System.IO.File.Create("C:\\Web\\Error.txt").Close();
             }
-            using (System.IO.FileStream fs = System.IO.File.Open("D:\\Web\\Error.txt", System.IO.FileMode.Append, System.IO.FileAccess.Write))
+            using (System.IO.FileStream fs = System.IO.File.Open("C:\\Web\\Error.txt", System.IO.FileMode.Append, System.IO.FileAccess.Write))
             using (System.IO.StreamWriter sw = new System.IO.StreamWriter(fs))
             {
                 sw.WriteLine("-----------------------------------------------");
